@@ -1,4 +1,5 @@
 using UnityEngine;
+using Pritaza;
 
 /// <summary>
 /// Maps store achievement ids to platform ids and signs in at start unless the player declined
