@@ -81,8 +81,6 @@ namespace Pritaza
 
         //--------------------------------------------------------------------------
         // message event handler for java
-        void EventAdsSelectorFinished(string network) { }
-
         void EventAdsSelectorFailed(string error) { OnRetrieveVideoSelectorFailed(); }
 
         void EventDisplayConditionFinished(string condition)

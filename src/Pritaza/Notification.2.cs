@@ -25,7 +25,7 @@ Notification_Binder
 	Setup(string listener_, bool local, bool remote, string gcm_sender_id)
 	{
 		getNative().CallStatic("setup", 
-		                       new object[]{listener_, remote, gcm_sender_id});
+		                       new object[]{listener_, local, remote, gcm_sender_id});
 	}
 
 	/**

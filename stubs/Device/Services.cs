@@ -97,13 +97,15 @@ namespace Device
         class Scheduled { public string message, data; }
 
         string listener;
+        bool local;
         Dictionary<string, Scheduled> scheduled = new Dictionary<string, Scheduled>();
         public string deviceToken = "gcm-" + Guid.NewGuid().ToString("N");
         public List<string> delivered = new List<string>();
 
-        public void setup(string listener, bool remote, string senderId)
+        public void setup(string listener, bool local, bool remote, string senderId)
         {
             this.listener = listener;
+            this.local = local;
             if (remote) Android.Reply(listener, "EventRemoteNotificationReady", deviceToken);
         }
 
@@ -115,7 +117,7 @@ namespace Device
             Host.After(seconds, () =>
             {
                 Scheduled now;
-                if (!scheduled.TryGetValue(key, out now) || now != entry) return;
+                if (!local || !scheduled.TryGetValue(key, out now) || now != entry) return;
                 scheduled.Remove(key);
                 JsonObject payload = (string.IsNullOrEmpty(data) ? null : JsonNode.Parse(data) as JsonObject) ?? new JsonObject();
                 payload["_msg"] = message;
@@ -143,7 +145,8 @@ namespace Device
         }
     }
 
-    /// <summary>Rewarded video: picks a network, loads a video, plays it and reports how it ended.</summary>
+    /// <summary>Rewarded video: picks a network, loads a video, plays it and reports how it ended.
+    /// A test may make the selector or display condition lookups fail a number of times.</summary>
     public class VideoAds
     {
         string listener;
@@ -174,7 +177,6 @@ namespace Device
                 return;
             }
             network = !string.IsNullOrEmpty(ids[1]) ? "unity" : !string.IsNullOrEmpty(ids[3]) ? "pokkt" : "vungle";
-            Android.Reply(listener, "EventAdsSelectorFinished", network);
             Load();
         }
 
