@@ -107,9 +107,9 @@ namespace UnityEngine
         internal void DestroyTree()
         {
             foreach (var child in transform.children.ToList()) Destroy(child.gameObject);
-            foreach (var c in components.ToList()) { RemoveComponent(c); c.destroyed = true; }
             transform.parent = null;
             Host.objects.Remove(this);
+            foreach (var c in components.Skip(1).ToList()) { RemoveComponent(c); c.destroyed = true; }
         }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, false); }
