@@ -100,7 +100,7 @@ namespace Facebook.Unity
             var post = new Dictionary<string, string> { { "link", link.ToString() }, { "name", linkName }, { "caption", linkCaption }, { "description", linkDescription } };
             Host.After(0, () =>
             {
-                Result result = IsLoggedIn ? Graph.Post("feed share", post) : new Result { Error = "not logged in" };
+                Result result = IsLoggedIn ? Graph.Post("feed share", post, false) : new Result { Error = "not logged in" };
                 if (callback != null) callback(result);
             });
         }
@@ -166,15 +166,15 @@ namespace Facebook.Unity
                 return new Result { RawResult = "", Texture = new Texture2D(64, 64) { name = id } };
             }
             if (method == HttpMethod.POST && me != null)
-                return Post(query, form);
+                return Post(query, form, true);
             return new Result { Error = "Unknown path components: /" + path };
         }
 
-        /// <summary>A post or share needs the publish permission, and fails while failPosts is set.</summary>
-        internal static Result Post(string what, IDictionary<string, string> form)
+        /// <summary>A post through the API needs the publish permission; any post fails while failPosts is set.</summary>
+        internal static Result Post(string what, IDictionary<string, string> form, bool needsPublish)
         {
             posts.Add(what + " " + string.Join("&", form.Select(f => f.Key + "=" + f.Value)));
-            if (failPosts || !AccessToken.CurrentAccessToken.permissions.Contains("publish_actions"))
+            if (failPosts || (needsPublish && !AccessToken.CurrentAccessToken.permissions.Contains("publish_actions")))
                 return new Result { Error = "(#200) The user hasn't authorized the application to perform this action" };
             return Ok(new JsonObject { ["id"] = AccessToken.CurrentAccessToken.UserId + "_" + posts.Count });
         }
