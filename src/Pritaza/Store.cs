@@ -81,13 +81,7 @@ namespace Pritaza
 
         void OnPurchased(string productId)
         {
-            PurchaseDetails details = IAP_Binder.GetPurchaseDetails(productId);
-            if (details == null)
-            {
-                OnPurchaseFailed(productId, "no purchase details");
-                return;
-            }
-            OnPurchased(details);
+            OnPurchased(IAP_Binder.GetPurchaseDetails(productId));
             if (System.Array.IndexOf(GetConsumableProductIds(), productId) >= 0)
             {
                 IAP_Binder.Consume(productId);
