@@ -38,6 +38,8 @@ public static class Program
         Console.WriteLine("board: " + string.Join(", ", fbm.fbm.instance.getShowList().Select(u => u.name + " " + u.score)));
         Console.WriteLine("== game ==");
         Console.WriteLine("gold: " + Utils.getGameData().gold + ", notifications: " + string.Join(", ", Device.Android.Get<Device.Notification>().delivered));
+        Console.WriteLine("panels shown: " + string.Join(", ", new[] { "wait", "buy_success", "buy_fail", "main_ui/head/maid/hint_aura" }
+            .Where(p => Camera.main.transform.Find(p).gameObject.activeSelf)));
         Console.WriteLine("opened: " + string.Join(", ", Application.openedUrls) + "; AppsFlyer: " + AppsFlyer.events.Count);
         Console.WriteLine("MoveSample at " + GameObject.Find("MoveSample").transform.position + ", RotateSample at " + GameObject.Find("RotateSample").transform.eulerAngles);
         foreach (string log in Debug.logs) Console.WriteLine("log: " + log);

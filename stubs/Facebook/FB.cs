@@ -24,8 +24,8 @@ namespace Facebook.Unity
     }
 
     public interface IGraphResult : IResult { Texture2D Texture { get; } }
-    public interface ILoginResult : IResult { AccessToken AccessToken { get; } }
-    public interface IShareResult : IResult { string PostId { get; } }
+    public interface ILoginResult : IResult { }
+    public interface IShareResult : IResult { }
 
     class Result : IGraphResult, ILoginResult, IShareResult
     {
@@ -33,8 +33,6 @@ namespace Facebook.Unity
         public string RawResult { get; set; }
         public bool Cancelled { get; set; }
         public Texture2D Texture { get; set; }
-        public AccessToken AccessToken { get; set; }
-        public string PostId { get; set; }
     }
 
     public class AccessToken
@@ -78,7 +76,6 @@ namespace Facebook.Unity
                     if (AccessToken.CurrentAccessToken == null || AccessToken.CurrentAccessToken.UserId != Graph.loginAs)
                         AccessToken.CurrentAccessToken = new AccessToken { UserId = Graph.loginAs };
                     AccessToken.CurrentAccessToken.permissions.UnionWith(permissions ?? new string[0]);
-                    result.AccessToken = AccessToken.CurrentAccessToken;
                 }
                 if (callback != null) callback(result);
             });

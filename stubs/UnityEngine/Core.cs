@@ -34,9 +34,7 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-        public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float f) { return new Vector3(a.x * f, a.y * f, a.z * f); }
         public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
     }
@@ -137,7 +135,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parent_;
@@ -156,8 +154,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return children.Count; } }
-
         /// <summary>Finds a child by name, or by a path of names joined with '/'; inactive ones too.</summary>
         public Transform Find(string path)
         {
@@ -169,8 +165,6 @@ namespace UnityEngine
             }
             return t;
         }
-
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 
     public class Behaviour : Component
@@ -200,11 +194,6 @@ namespace UnityEngine
             Host.coroutines.Add(co);
             Host.Step(co);
             return co;
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (var co in Host.coroutines.Where(c => c.owner == this)) co.done = true;
         }
 
         internal void Wake()
@@ -267,7 +256,6 @@ namespace UnityEngine
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public string clip;
         public bool isPlaying { get; private set; }
-        public int playCount { get; private set; }
 
         public AnimationState this[string name]
         {
@@ -285,7 +273,6 @@ namespace UnityEngine
         {
             if (clip == null) return false;
             isPlaying = true;
-            playCount++;
             return true;
         }
 

@@ -146,7 +146,6 @@ namespace UnityEngine
     public class AsyncOperation : CustomYieldInstruction
     {
         public virtual bool isDone { get { return true; } }
-        public float progress { get { return isDone ? 1f : 0f; } }
         public override bool keepWaiting { get { return !isDone; } }
     }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
     {
         public static List<string> logs = new List<string>();
         public static List<string> errors = new List<string>();
-        public static bool echo;
 
         public static void Log(object message) { Write(logs, message); }
         public static void LogWarning(object message) { Write(logs, message); }
@@ -28,7 +27,6 @@ namespace UnityEngine
         static void Write(List<string> list, object message)
         {
             list.Add(Convert.ToString(message));
-            if (echo) Console.WriteLine((list == errors ? "[error] " : "[log] ") + message);
         }
     }
 
@@ -56,7 +54,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteKey(string key) { values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); }
         public static void Save() { }
         public static void SetInt(string key, int value) { values[key] = value; }
         public static void SetString(string key, string value) { values[key] = value; }

@@ -52,7 +52,6 @@ namespace UnityEngine
         public bool isDone { get { return Host.frameCount >= doneFrame; } }
         public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get { return isDone ? error_ : null; } }
-        public byte[] bytes { get { return isDone ? data : null; } }
         public string text { get { return isDone && data != null ? Encoding.UTF8.GetString(data) : ""; } }
         public override bool keepWaiting { get { return !isDone; } }
 
@@ -93,7 +92,6 @@ namespace UnityEngine
         static Dictionary<string, KeyValuePair<string, byte[]>> store = new Dictionary<string, KeyValuePair<string, byte[]>>();
 
         public static bool IsVersionCached(string url, int version) { return Get(url, version.ToString()) != null; }
-        public static bool IsVersionCached(string url, Hash128 hash) { return Get(url, hash.ToString()) != null; }
 
         internal static byte[] Get(string url, string version)
         {
@@ -112,7 +110,6 @@ namespace UnityEngine
         readonly string value;
         Hash128(string value) { this.value = value; }
         public static Hash128 Parse(string hashString) { return new Hash128(hashString); }
-        public bool isValid { get { return !string.IsNullOrEmpty(value); } }
         public override string ToString() { return value ?? ""; }
     }
 
@@ -141,8 +138,6 @@ namespace UnityEngine
         }
 
         public Object mainAsset { get { return entries.Count > 0 ? Asset(entries[0]) : null; } }
-
-        public string[] GetAllAssetNames() { return entries.Select(e => e.Key).ToArray(); }
 
         public Object LoadAsset(string name, Type type)
         {
