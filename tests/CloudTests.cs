@@ -5,6 +5,29 @@ using Xunit;
 
 public class CloudTests
 {
+    class Recording : NotificationController
+    {
+        public Pritaza.Notification_v2.Payload last;
+        public override void OnLocalNotification(Pritaza.Notification_v2.Payload payload) { last = payload; }
+    }
+
+    [Fact]
+    public void DueNotificationBringsItsMessageAndCustomData()
+    {
+        World.Reset();
+        var go = new GameObject("notifications");
+        go.SetActive(false);
+        var recording = go.AddComponent<Recording>();
+        Scene.Serialize(recording, "localNotificationEnabled", true);
+        go.SetActive(true);
+        Host.Run(1);
+        recording.LocalNotifyScheduleAddOrReplace("daily", 5, "come back");
+        Host.Run(5.5f);
+        Assert.Equal("come back", recording.last.message);
+        Assert.Equal(new[] { "_nid" }, recording.last.data.Keys.Cast<string>());
+        Assert.Equal(1.0, recording.last.data["_nid"]);
+    }
+
     [Fact]
     public void SubmittedTableComesBackOnRequest()
     {
