@@ -75,7 +75,7 @@ public class ServicesTests
         Assert.Equal(new[] { "toast: hi" }, native.shown);
         Assert.Equal(1, native.vibrations);
         Pritaza.OpenUrl.SendEmail("a@b.c", "a subject", "one & two");
-        Assert.Equal("mailto:a@b.c?subject=a%20subject&body=one%20&%20two", Application.openedUrls.Single());
+        Assert.Equal("mailto:a@b.c?subject=a%20subject&body=one%20%26%20two", Application.openedUrls.Single());
         Pritaza.WebView.Launch("Listener", "https://www.example.com/");
         Assert.Equal("pritaza.WebViewActivity.launch(\"https://www.example.com/\", \"Listener\")", Device.Android.calls.Last());
     }

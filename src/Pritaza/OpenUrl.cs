@@ -11,7 +11,7 @@ OpenUrl
 	SendEmail(string to_email, string subject, string content)
 	{
 		// Subject and body are URI-escaped, but the address is inserted as given.
-		string url = "mailto:" + to_email + "?subject=" + Uri.EscapeUriString(subject) + "&body=" + Uri.EscapeUriString(content);
+		string url = "mailto:" + to_email + "?subject=" + Uri.EscapeDataString(subject) + "&body=" + Uri.EscapeDataString(content);
 		Application.OpenURL(url);
 	}
 
