@@ -106,12 +106,7 @@ namespace UnityEngine
                     continue;
                 }
                 object current = top.Current;
-                if (current is CustomYieldInstruction)
-                {
-                    co.stack.Push((IEnumerator)current);
-                    continue;
-                }
-                if (current is IEnumerator nested && !(current is YieldInstruction))
+                if (current is IEnumerator nested)
                 {
                     co.stack.Push(nested);
                     continue;
