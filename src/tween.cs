@@ -14,7 +14,7 @@ public class tween : MonoBehaviour
         Animation anim = GetComponent<Animation>();
         if (anim != null && anim.clip != null)
         {
-            anim[anim.clip].time = 0f;
+            anim[anim.clip.name].time = 0f;
             anim.Play();
         }
     }

@@ -5,7 +5,7 @@ using Xunit;
 public class StoreTests
 {
     static Device.IAP Store { get { return Device.Android.Get<Device.IAP>(); } }
-    static GameObject Listener { get { return GameObject.Find("IAP"); } }
+    static GameObject Listener { get { return GameObject.Find("RemoteIAPController"); } }
     static GameManager Manager { get { return Global.getInst.getGameManager(); } }
 
     [Fact]
@@ -89,8 +89,6 @@ public class StoreTests
         Assert.Equal(GameData.IAPProductsID, Store.bound.ToArray());
         Assert.True(store.IsReady());
         Assert.Equal("4500 gold", store.GetAllProductDetails()[1].title);
-        Pritaza.IAP_Binder.Bind(GameData.IAPGooglePlayKey, store.name, GameData.IAPProductsID);
-        Host.Run(0.2f);
         var hits = Device.Android.Get<Device.GA>().hits;
 
         store.PurchaseAndTracker("com.selderio.line.gold_t10");
@@ -98,12 +96,13 @@ public class StoreTests
         Host.Run(0.2f);
         Assert.Equal("PurchaseFailed", hits.Last()["&ea"]);
         Assert.Equal("com.selderio.line.gold_t10", hits.Last()["&el"]);
+        Assert.True(World.Under("buy_fail").activeSelf);
 
         Store.MarkPaid("com.selderio.line.gold_t10");
         store.PurchaseAndTracker("com.selderio.line.gold_t10");
         Host.Run(0.2f);
-        var sale = hits.Last();
-        Assert.Equal("transaction", sale["&t"]);
+        Assert.Equal(12500, Utils.getGameData().gold);
+        var sale = hits.Single(h => h.ContainsKey("&t") && h["&t"] == "transaction");
         Assert.StartsWith("GPA.", sale["&ti"]);
         Assert.Equal("com.selderio.line.gold_t10", sale["&ic"]);
         Assert.Equal("12500 gold", sale["&in"]);

@@ -251,10 +251,14 @@ namespace UnityEngine
         public float length = 1f;
     }
 
+    public class AnimationClip : Object
+    {
+    }
+
     public class Animation : Behaviour
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        public string clip;
+        public AnimationClip clip;
         public bool isPlaying { get; private set; }
 
         public AnimationState this[string name]
@@ -266,7 +270,7 @@ namespace UnityEngine
         public void AddClip(string name, float length)
         {
             states[name] = new AnimationState { name = name, length = length };
-            if (clip == null) clip = name;
+            if (clip == null) clip = new AnimationClip { name = name };
         }
 
         public bool Play()
@@ -279,7 +283,7 @@ namespace UnityEngine
         internal override void Tick(float dt)
         {
             if (!isPlaying) return;
-            var state = states[clip];
+            var state = states[clip.name];
             state.time += dt;
             if (state.time >= state.length) { state.time = 0; isPlaying = false; }
         }
