@@ -95,6 +95,17 @@ public class FacebookTests
     }
 
     [Fact]
+    public void PlayerLastOnAFullBoardEndsIt()
+    {
+        LoggedIn();
+        Friends(90, 80, 70, 60, 40, 30);
+        Fb.CallScore(5, 50, 64);
+        Host.Run(0.5f);
+        Assert.Equal(new[] { "200", "201", "202", "203", "1001" }, Board());
+        Assert.Equal("OnScoreFin", Messages.Last());
+    }
+
+    [Fact]
     public void PlayerOffTheBoardComesLast()
     {
         LoggedIn();
@@ -130,6 +141,7 @@ public class FacebookTests
         Fb.getPicture("1002", 32, t => picture = t);
         Host.Run(0.2f);
         Assert.Equal("1002", picture.name);
+        Assert.Equal(32, picture.width);
     }
 
     [Fact]

@@ -555,7 +555,7 @@ namespace fbm
 			if(rank - 3 < 0) show_index = show_index + 1;
 			if(rank - 2 < 0) show_index = show_index + 1;
 			//process for bottom 2
-			if(rank > friend_max) show_index = show_index - 1;
+			if(rank + 2 > friend_max) show_index = show_index - 1;
 			if(rank + 1 > friend_max) show_index = show_index - 1;
 
 			//show 5 user

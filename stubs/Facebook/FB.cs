@@ -130,6 +130,13 @@ namespace Facebook.Unity
 
         static JsonObject Score(string id) { return new JsonObject { ["score"] = scores[id], ["user"] = User(id) }; }
 
+        /// <summary>A picture's side as the query asks for it; Facebook's default picture is 50 wide and high.</summary>
+        static int Size(string query, string side)
+        {
+            Match m = Regex.Match(query, "[?&]" + side + @"=(\d+)");
+            return m.Success ? int.Parse(m.Groups[1].Value) : 50;
+        }
+
         static Result Ok(JsonNode node) { return new Result { RawResult = node.ToJsonString() }; }
 
         internal static Result Query(string query, HttpMethod method, IDictionary<string, string> form)
@@ -160,7 +167,7 @@ namespace Facebook.Unity
             {
                 string id = path.Split('/')[0];
                 if (!players.ContainsKey(id)) return new Result { Error = "Unsupported get request." };
-                return new Result { RawResult = "", Texture = new Texture2D(64, 64) { name = id } };
+                return new Result { RawResult = "", Texture = new Texture2D(Size(query, "width"), Size(query, "height")) { name = id } };
             }
             if (method == HttpMethod.POST && me != null)
                 return Post(query, form, true);
