@@ -112,8 +112,9 @@ public class InterstitialController : MonoBehaviour
 
     protected void OnCallFinish()
     {
-        if (_Callback != null)
-            _Callback();
+        System.Action callback = _Callback;
         _Callback = null;
+        if (callback != null)
+            callback();
     }
 }

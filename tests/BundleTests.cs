@@ -70,6 +70,7 @@ public class BundleTests
     {
         var loader = Remote(Listed);
         progress.Clear();
+        loader.Unload(false);
         var again = new Pritaza.RemoteBundleLoader("file://" + dir);
         Run(again.Setup(Progress));
         Assert.True(again.IsReady());
@@ -80,7 +81,12 @@ public class BundleTests
     public void MalformedEntryOrFailedDownloadLeavesItNotReady()
     {
         Assert.False(Remote("[{\"name\":\"ui\",\"version\":1}]").IsReady());
-        Assert.False(Remote("[{\"name\":\"nothing\",\"version\":1,\"crc\":0}]").IsReady());
+        Assert.False(Remote("[{\"name\":\"ui\",\"version\":1,\"crc\":0},{\"name\":\"nothing\",\"version\":1,\"crc\":0}]").IsReady());
+        // The bundles loaded before the failure are unloaded, so a later try can load them again.
+        Bundle("android/nothing.unity3d", "n.txt", "N");
+        var retry = new Pritaza.RemoteBundleLoader("file://" + dir);
+        Run(retry.Setup(Progress));
+        Assert.True(retry.IsReady());
     }
 
     void U5Files()

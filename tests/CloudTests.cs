@@ -66,6 +66,27 @@ public class CloudTests
         Assert.Equal(new[] { "www.error: missing token", "status: unknow type", "www.error: Cannot resolve destination host" }, errors);
     }
 
+    class OwnIds : Pritaza.Notification
+    {
+        public override string GetGCMNumber() { return "42"; }
+        public override string GetAppID() { return "app"; }
+        public override string GetAppToken() { return "secret"; }
+    }
+
+    [Fact]
+    public void OlderNotificationRegistersWithTheSubclassIds()
+    {
+        World.Reset();
+        var notifications = new GameObject("old", typeof(OwnIds)).GetComponent<OwnIds>();
+        Host.Run(0.1f);
+        Assert.Contains("pritaza.Notification.setup(\"old\", False, False, \"42\")", Device.Android.calls);
+        notifications.EventRemoteNotificationReady("tok");
+        notifications.SetUser("u1");
+        Host.Run(0.2f);
+        Assert.Equal(new[] { "app/u1/tok" }, Servers.PushService.registrations);
+        Assert.Contains("token=secret&", Servers.Web.requests.Single());
+    }
+
     [Fact]
     public void NotificationsAreScheduledDeliveredAndRegistered()
     {

@@ -167,6 +167,8 @@ public class FacebookTests
         Assert.Equal("Guest", TextDB.getText(TextDB.TextType.GUEST_NAME).en);
         PlayerPrefs.SetString("language", "de");
         Assert.Equal("Gast", _.T(TextDB.TextType.GUEST_NAME));
+        Assert.Equal("ENTFERNEN", _.T(TextDB.TextType.REMOVE_ADS));
+        Assert.Equal("HAUPTMENÜ", _.T(TextDB.TextType.MAIN_MENU));
         Fb.UpdateDataForLanguage();
         Assert.Equal("Gast", Fb.GetUserFirstName());
     }

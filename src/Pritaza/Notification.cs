@@ -68,7 +68,7 @@ namespace Pritaza {
 			// unregister from old user
 			Unregister();
 			
-			Notification_Binder.Setup (this.name, localNotificationEnabled, remoteNotificationEnabled, gcmNumber);
+			Notification_Binder.Setup (this.name, localNotificationEnabled, remoteNotificationEnabled, GetGCMNumber());
 		}
 
 		/// <summary>
@@ -219,8 +219,8 @@ namespace Pritaza {
 
 		private WWWForm SetupForm(string username, string deviceToken) {
 			var form = new WWWForm ();
-			form.AddField ("appid", appId);
-			form.AddField ("token", appToken);
+			form.AddField ("appid", GetAppID());
+			form.AddField ("token", GetAppToken());
 			// An empty username omits the u field.
 			if (username.Length > 0) {
 				form.AddField ("u", username);

@@ -108,11 +108,17 @@ namespace Pritaza {
                         yield return null; 
                     }
                     if (!string.IsNullOrEmpty(www.error)) {
+                        foreach (AssetBundle loaded in cache.Values) {
+                            loaded.Unload(false);
+                        }
                         yield break;
                     }
 
                     AssetBundle bundle = www.assetBundle;
                     if (bundle == null) {
+                        foreach (AssetBundle loaded in cache.Values) {
+                            loaded.Unload(false);
+                        }
                         yield break;
                     }
                     // The cache is assigned to the field only after all bundles succeed, so a
@@ -244,7 +250,7 @@ public class NoticeBundleLoader : MonoBehaviour
     {
         // The manifest bundle is named after the platform folder itself.
         string manifest_path = _DataPath + GetPlatform();
-        var manifest = new WWW(manifest_path);
+        using var manifest = new WWW(manifest_path);
         yield return manifest;
         if (string.IsNullOrEmpty(manifest.error) == false)
             yield break;
@@ -260,7 +266,7 @@ public class NoticeBundleLoader : MonoBehaviour
         }
         // The manifest bundle is unloaded after the manifest asset is read; only the manifest
         // object is kept.
-        manifest.assetBundle.Unload(true);
+        manifest.assetBundle.Unload(false);
     }
 
     public void LoadBundle(string bundle_name, string asset_name, System.Action<UnityEngine.Object> callback)
@@ -279,7 +285,7 @@ public class NoticeBundleLoader : MonoBehaviour
 
         // Versioned by the manifest hash, so a changed bundle is fetched again; crc 0 skips
         // checking.
-        var www = WWW.LoadFromCacheOrDownload(path, _Manifest.GetAssetBundleHash(name), 0);
+        using var www = WWW.LoadFromCacheOrDownload(path, _Manifest.GetAssetBundleHash(name), 0);
         yield return www;
         if (string.IsNullOrEmpty(www.error) && www.isDone)
         {

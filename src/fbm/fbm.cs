@@ -473,7 +473,8 @@ namespace fbm
 			}
 			
 			//save
-			PlayerPrefs.SetString("user_id", facebookID);
+			if (AccessToken.CurrentAccessToken != null && facebookID == AccessToken.CurrentAccessToken.UserId)
+				PlayerPrefs.SetString("user_id", facebookID);
 
 		    return url;
 		}
@@ -863,7 +864,7 @@ namespace fbm
 				if(Time.time - timer > 300 || show_list.Count == 0 || ((next_score != -1 && game_save_score > next_score)))
 				{
 					timer = Time.time;
-					FB.API("/app/scores?fields=score,user.limit(" + friend_max + ")", HttpMethod.GET, new FacebookDelegate<IGraphResult>(this.callBackScore));
+					FB.API("/app/scores?fields=score,user&limit=" + friend_max, HttpMethod.GET, new FacebookDelegate<IGraphResult>(this.callBackScore));
 				}
 				else
 				{
@@ -877,7 +878,7 @@ namespace fbm
 			if(Time.time - timer > 300 || show_list.Count == 0 || ((next_score != -1 && game_save_score > next_score)))
 			{
 				timer = Time.time;
-				FB.API("/app/scores?fields=score,user.limit(" + friend_max + ")", HttpMethod.GET, new FacebookDelegate<IGraphResult>(this.callBackScore));
+				FB.API("/app/scores?fields=score,user&limit=" + friend_max, HttpMethod.GET, new FacebookDelegate<IGraphResult>(this.callBackScore));
 			}
 			else
 			{

@@ -146,7 +146,7 @@ namespace Facebook.Unity
             string me = AccessToken.CurrentAccessToken != null ? AccessToken.CurrentAccessToken.UserId : null;
             if (path.StartsWith("me") && me == null)
                 return new Result { Error = "An active access token must be used to query information about the current user." };
-            Match limit = Regex.Match(query, @"limit\((\d+)\)");
+            Match limit = Regex.Match(query, @"[?&]limit=(\d+)");
             switch (method + " " + path)
             {
                 case "GET me":

@@ -26,6 +26,19 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target) { }
 
         public override string ToString() { return name; }
+
+        /// <summary>As in the engine, a destroyed object compares equal to null.</summary>
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aGone = (object)a == null || a.destroyed, bGone = (object)b == null || b.destroyed;
+            return aGone || bGone ? aGone && bGone : ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+
+        public override bool Equals(object other) { return ReferenceEquals(this, other); }
+
+        public override int GetHashCode() { return base.GetHashCode(); }
     }
 
     public sealed class SerializeField : Attribute { }

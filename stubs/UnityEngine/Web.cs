@@ -59,7 +59,10 @@ namespace UnityEngine
         {
             get
             {
-                if (bundle == null && isDone && data != null) bundle = AssetBundle.FromBytes(data);
+                if (bundle != null || !isDone || data == null) return bundle;
+                // As in the engine, a bundle can't be loaded again while it is still loaded.
+                if (AssetBundle.open.Contains(url)) Debug.LogError("The AssetBundle '" + url + "' can't be loaded because another AssetBundle with the same files is already loaded.");
+                else if ((bundle = AssetBundle.FromBytes(data)) != null) AssetBundle.open.Add(bundle.url = url);
                 return bundle;
             }
         }
@@ -116,6 +119,9 @@ namespace UnityEngine
     public class AssetBundle : Object
     {
         readonly List<KeyValuePair<string, byte[]>> entries = new List<KeyValuePair<string, byte[]>>();
+        readonly List<Object> loaded = new List<Object>();
+        internal static HashSet<string> open = new HashSet<string>();
+        internal string url;
 
         internal static AssetBundle FromBytes(byte[] data)
         {
@@ -155,12 +161,20 @@ namespace UnityEngine
             return new AssetBundleRequest { asset = LoadAsset(name, type) };
         }
 
-        public void Unload(bool unloadAllLoadedObjects) { entries.Clear(); }
-
-        static Object Asset(KeyValuePair<string, byte[]> entry)
+        /// <summary>With true, the objects loaded from the bundle are destroyed too.</summary>
+        public void Unload(bool unloadAllLoadedObjects)
         {
-            if (entry.Key == "AssetBundleManifest") return new AssetBundleManifest(Encoding.UTF8.GetString(entry.Value));
-            return new TextAsset(Path.GetFileNameWithoutExtension(entry.Key), entry.Value);
+            entries.Clear();
+            open.Remove(url);
+            if (unloadAllLoadedObjects) loaded.ForEach(Destroy);
+        }
+
+        Object Asset(KeyValuePair<string, byte[]> entry)
+        {
+            Object asset = entry.Key == "AssetBundleManifest" ? new AssetBundleManifest(Encoding.UTF8.GetString(entry.Value))
+                : new TextAsset(Path.GetFileNameWithoutExtension(entry.Key), entry.Value);
+            loaded.Add(asset);
+            return asset;
         }
     }
 
