@@ -1,6 +1,6 @@
 // Stand-ins for the game's servers, answered in process through WWW by host name: the game
 // storage (submit.php, request.php) and the push service (register.php, unregister.php, under
-// both hosts that Notification.cs and Notification.2.cs name). Every request is recorded.
+// both hosts that Notification.cs and Notification_v2.cs name). Every request is recorded.
 using System;
 using System.Collections.Generic;
 using System.Linq;
