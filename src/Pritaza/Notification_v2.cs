@@ -365,7 +365,7 @@ Notification_v2 : MonoBehaviour
 			return;	// 沒有這個必要是不可能送出來的，但萬一是惡意破壞，就直接無視
 		}
 		
-		payload.message = (string)payload_hashtatble["_msg"].ToString();
+		payload.message = payload_hashtatble["_msg"].ToString();
 		payload.data = payload_hashtatble;
 		// data refers to the same table, so removing "_msg" here leaves only the custom keys.
 		payload_hashtatble.Remove("_msg");
@@ -399,7 +399,7 @@ Notification_v2 : MonoBehaviour
 			return;	// 沒有這個必要是不可能送出來的，但萬一是惡意破壞，就直接無視
 		}
 			
-		payload.message = (string)payload_hashtatble["_msg"].ToString();
+		payload.message = payload_hashtatble["_msg"].ToString();
 		payload.data = payload_hashtatble;
 		payload_hashtatble.Remove("_msg");
 

@@ -45,7 +45,7 @@ Prefs
 	{
 		object    val;
 		if (!data_.TryGetValue(key, out val)) {
-			return (float)def;
+			return def;
 		}
 		return (float)val;
 	}
