@@ -25,8 +25,7 @@ public class NotificationController : Pritaza.Notification_v2
     {
         // The cast throws if the base instance is some other subclass, and returns null if none
         // exists.
-        NotificationController inst = (NotificationController)Pritaza.Notification_v2.instance;
-        return inst;
+        return (NotificationController)Pritaza.Notification_v2.instance;
     }
 
     public override void OnLocalNotification(Pritaza.Notification_v2.Payload payload)
@@ -45,8 +44,7 @@ public class NotificationController : Pritaza.Notification_v2
     /// </summary>
     public void LocalNotifyScheduleAddOrReplace(string key, int seconds_from_now, string message)
     {
-        string custom_data = string.Empty;
-        custom_data = "{\"_nid\":1}";
+        string custom_data = "{\"_nid\":1}";
         Pritaza.Notification_v2.Schedule(key, seconds_from_now, message, custom_data);
     }
 

@@ -8,8 +8,7 @@ public class RedeemController : Pritaza.Redeem
     public static RedeemController GetInstance()
     {
         // The cast throws if the base instance is not this subclass.
-        RedeemController inst = (RedeemController)Pritaza.Redeem.Instance;
-        return inst;
+        return (RedeemController)Pritaza.Redeem.Instance;
     }
 
     public override string GetSelderioGameId()

@@ -10,8 +10,7 @@ public class RemoteIAPController : Pritaza.RemoteIap_v3
 
     public static RemoteIAPController GetInstance()
     {
-        RemoteIAPController inst = (RemoteIAPController)Pritaza.RemoteIap_v3.instance;
-        return inst;
+        return (RemoteIAPController)Pritaza.RemoteIap_v3.instance;
     }
 
     public override string GetSelderioGameId()

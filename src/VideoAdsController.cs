@@ -14,8 +14,7 @@ public class VideoAdsController : Pritaza.IVideoAdsController
 
     public static VideoAdsController GetInstance()
     {
-        VideoAdsController inst = (VideoAdsController)Pritaza.IVideoAdsController.Instance;
-        return inst;
+        return (VideoAdsController)Pritaza.IVideoAdsController.Instance;
     }
 
     /// <summary>

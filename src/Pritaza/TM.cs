@@ -22,8 +22,7 @@ Container
 	public static Container
 	openContainer(string container_id)
 	{
-		AndroidJavaClass	tm = getTM();
-		AndroidJavaObject	c = tm.CallStatic<AndroidJavaObject>("openContainer", new object[] {container_id});
+		AndroidJavaObject	c = getTM().CallStatic<AndroidJavaObject>("openContainer", new object[] {container_id});
 		// A null from Java yields null instead of a wrapper.
 		if (c == null) {
 			return null;

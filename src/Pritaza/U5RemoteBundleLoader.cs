@@ -172,8 +172,7 @@ U5RemoteBundleLoader : IBundleLoader
 			return null;
 		}
 
-		T obj = asset.m_AssetBundle.LoadAsset<T>(asset_name);
-		return obj;
+		return asset.m_AssetBundle.LoadAsset<T>(asset_name);
 	}
 
 	public T LoadMainAsset<T>(string bundle_name, string asset_name) where T: Object

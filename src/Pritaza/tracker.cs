@@ -13,13 +13,11 @@ namespace Pritaza {
         }
 
         public void SetAdvertisingIdCollection(bool allow) {
-            var ga = GA.getGA();
-            ga.CallStatic ("setAdvertisingIdCollection", tracker, allow);
+            GA.getGA().CallStatic ("setAdvertisingIdCollection", tracker, allow);
         }
 
         public void Set(string key, string value) {
-            var ga = GA.getGA();
-            ga.CallStatic ("set", tracker, key, value);
+            GA.getGA().CallStatic ("set", tracker, key, value);
         }
 
         /// <summary>
@@ -38,38 +36,32 @@ namespace Pritaza {
         /// one hit.
         /// </summary>
         public void SendScreenView() {
-            var ga = GA.getGA();
-            ga.CallStatic ("sendScreenView", tracker);
+            GA.getGA().CallStatic ("sendScreenView", tracker);
             ResetAfterSend ();
         }
 
         public void SendEvent(string category, string action, string label = "", long value = 0) {
-            var ga = GA.getGA();
-            ga.CallStatic ("sendEvent", tracker, category, action, label, value);
+            GA.getGA().CallStatic ("sendEvent", tracker, category, action, label, value);
             ResetAfterSend ();
         }
         
         public void SendEcommerce(string transaction_id, string affiliation, string sku, string name, double price, string currency, string category = "") {
-            var ga = GA.getGA();
-            ga.CallStatic ("sendEcommerce", tracker, transaction_id, affiliation, sku, name, price, currency, category);
+            GA.getGA().CallStatic ("sendEcommerce", tracker, transaction_id, affiliation, sku, name, price, currency, category);
             ResetAfterSend ();
         }
         
         public void SendSocialInteraction(string network, string action, string target) {
-            var ga = GA.getGA();
-            ga.CallStatic ("sendSocialInteraction", tracker, network, action, target);
+            GA.getGA().CallStatic ("sendSocialInteraction", tracker, network, action, target);
             ResetAfterSend ();
         }
         
         public void SendTiming(string category, long value, string name = "", string label = "") {
-            var ga = GA.getGA();
-            ga.CallStatic ("sendTiming", tracker, category, value, name, label);
+            GA.getGA().CallStatic ("sendTiming", tracker, category, value, name, label);
             ResetAfterSend ();
         }
         
         public void SendException(string description, bool fatal) {
-            var ga = GA.getGA();
-            ga.CallStatic ("sendException", tracker, description, fatal);
+            GA.getGA().CallStatic ("sendException", tracker, description, fatal);
             ResetAfterSend ();
         }
 
@@ -107,8 +99,7 @@ namespace Pritaza {
         /// use.
         /// </summary>
         public static Tracker NewTracker(string tracker_id) {
-            var ga = getGA();
-            var t = ga.CallStatic<AndroidJavaObject>("newTracker", tracker_id);
+            var t = getGA().CallStatic<AndroidJavaObject>("newTracker", tracker_id);
             if (t == null) {
                 return null;
             }
@@ -116,13 +107,11 @@ namespace Pritaza {
         }
 
         public static void TrackUncaughtExceptions() {
-            var ga = getGA();
-            ga.CallStatic ("trackUncaughtExceptions");
+            getGA().CallStatic ("trackUncaughtExceptions");
         }
 
         public static void SetDispatchInterval(double interval) {
-            var ga = getGA();
-            ga.CallStatic ("setDispatchInterval", interval);
+            getGA().CallStatic ("setDispatchInterval", interval);
         }
 
         private static AndroidJavaClass ga = null;

@@ -255,8 +255,7 @@ namespace fbm
 					
 					for(int i = 0; i < scoresList.Count; i++)
 					{
-						var entry =  scoresList[i] as Dictionary<string,object>;
-						var user =  entry;
+						var user =  scoresList[i] as Dictionary<string,object>;
 						string friend = string.Empty;
 						// A friend without an id is still added as an empty string, so the list
 						// keeps one entry per friend.
