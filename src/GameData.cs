@@ -8,7 +8,7 @@ public class GameData
 
     public const string SELDERIOGameID = "line_maze";
 
-    public const string PushNotificationGCNNumber = "000000000000";
+    public const string PushNotificationGCMNumber = "000000000000";
     public const string PushNotificationAppID = "line_maze_android";
     public const string PushNotificationClientToken = "push-client-token";
 

@@ -43,20 +43,20 @@ public class GameSocialController : Pritaza.GameSocial
             {
                 va.SetGameUserAndServerId(GameSocial.user.id, 1);
             }
-            Transform obj1 = Global.getInst.GetGPGSAchievementButton();
-            if (obj1 != null)
+            Transform achievement_button = Global.getInst.GetGPGSAchievementButton();
+            if (achievement_button != null)
             {
-                obj1.GetComponent<AchievementButton>().UpdateButton();
+                achievement_button.GetComponent<AchievementButton>().UpdateButton();
             }
-            Transform obj2 = Global.getInst.GetGPGSLeaderboardButton();
-            if (obj2 != null)
+            Transform leaderboard_button = Global.getInst.GetGPGSLeaderboardButton();
+            if (leaderboard_button != null)
             {
-                obj2.GetComponent<LeaderBoardButton>().UpdateButton();
+                leaderboard_button.GetComponent<LeaderBoardButton>().UpdateButton();
             }
-            Transform obj3 = Global.getInst.GetGCButton();
-            if (obj3 != null)
+            Transform game_center_button = Global.getInst.GetGCButton();
+            if (game_center_button != null)
             {
-                obj3.GetComponent<AchievementButton>().UpdateButton();
+                game_center_button.GetComponent<AchievementButton>().UpdateButton();
             }
         }
         else

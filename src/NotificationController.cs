@@ -8,7 +8,7 @@ public class NotificationController : Pritaza.Notification_v2
 {
     public override string GetGCMNumber()
     {
-        return GameData.PushNotificationGCNNumber;
+        return GameData.PushNotificationGCMNumber;
     }
 
     public override string GetAppID()

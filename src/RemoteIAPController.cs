@@ -79,10 +79,10 @@ public class RemoteIAPController : Pritaza.RemoteIap_v3
 
         TrackerController.IAPSendEcommerce(details.transactionId, details.productId, pd);
 
-        AppsFlyerController ad_flyer = AppsFlyerController.GetInstance();
-        if (ad_flyer != null)
+        AppsFlyerController apps_flyer = AppsFlyerController.GetInstance();
+        if (apps_flyer != null)
         {
-            ad_flyer.IAPSendEcommerce(details.transactionId, details.productId, pd);
+            apps_flyer.IAPSendEcommerce(details.transactionId, details.productId, pd);
         }
     }
 }

@@ -92,7 +92,7 @@ public class CloudTests
     {
         World.Start();
         var device = Device.Android.Get<Device.Notification>();
-        Assert.Contains("pritaza.Notification.setup(\"NotificationController\", True, True, \"" + GameData.PushNotificationGCNNumber + "\")", Device.Android.calls);
+        Assert.Contains("pritaza.Notification.setup(\"NotificationController\", True, True, \"" + GameData.PushNotificationGCMNumber + "\")", Device.Android.calls);
         var notifications = NotificationController.GetInstance();
         notifications.LocalNotifyScheduleAddOrReplace("daily", 10, "first");
         notifications.LocalNotifyScheduleAddOrReplace("daily", 20, "second");

@@ -357,18 +357,18 @@ Notification_v2 : MonoBehaviour
 	{
 		// Java sends a JSON object. "_msg" becomes the message and the remaining keys become the
 		// data.
-		System.Collections.Hashtable	payload_hashtatble = (System.Collections.Hashtable)MiniJSON.jsonDecode(payload_string);
+		System.Collections.Hashtable	payload_hashtable = (System.Collections.Hashtable)MiniJSON.jsonDecode(payload_string);
 
 		Notification_v2.Payload	payload = new Notification_v2.Payload();
 
-		if (!payload_hashtatble.Contains("_msg")) {
+		if (!payload_hashtable.Contains("_msg")) {
 			return;	// 沒有這個必要是不可能送出來的，但萬一是惡意破壞，就直接無視
 		}
 		
-		payload.message = payload_hashtatble["_msg"].ToString();
-		payload.data = payload_hashtatble;
+		payload.message = payload_hashtable["_msg"].ToString();
+		payload.data = payload_hashtable;
 		// data refers to the same table, so removing "_msg" here leaves only the custom keys.
-		payload_hashtatble.Remove("_msg");
+		payload_hashtable.Remove("_msg");
 
 		OnLocalNotification(payload);
 	}
@@ -391,17 +391,17 @@ Notification_v2 : MonoBehaviour
 	public void
 	EventRemoteNotification(string payload_string)
 	{
-		System.Collections.Hashtable	payload_hashtatble = (System.Collections.Hashtable)MiniJSON.jsonDecode(payload_string);
+		System.Collections.Hashtable	payload_hashtable = (System.Collections.Hashtable)MiniJSON.jsonDecode(payload_string);
 
 		Notification_v2.Payload	payload = new Notification_v2.Payload();
 
-		if (!payload_hashtatble.Contains("_msg")) {
+		if (!payload_hashtable.Contains("_msg")) {
 			return;	// 沒有這個必要是不可能送出來的，但萬一是惡意破壞，就直接無視
 		}
 			
-		payload.message = payload_hashtatble["_msg"].ToString();
-		payload.data = payload_hashtatble;
-		payload_hashtatble.Remove("_msg");
+		payload.message = payload_hashtable["_msg"].ToString();
+		payload.data = payload_hashtable;
+		payload_hashtable.Remove("_msg");
 
 		OnRemoteNotification(payload);
 	}

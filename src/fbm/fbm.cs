@@ -250,12 +250,12 @@ namespace fbm
 				if(dict != null)
 				{
 					// Assumes a "data" list is present; a missing key throws here.
-					List<object> scoresList = dict["data"] as List<object>;
+					List<object> friendList = dict["data"] as List<object>;
 					List<string> friends = new List<string>();
 					
-					for(int i = 0; i < scoresList.Count; i++)
+					for(int i = 0; i < friendList.Count; i++)
 					{
-						var user =  scoresList[i] as Dictionary<string,object>;
+						var user =  friendList[i] as Dictionary<string,object>;
 						string friend = string.Empty;
 						// A friend without an id is still added as an empty string, so the list
 						// keeps one entry per friend.
@@ -448,11 +448,11 @@ namespace fbm
 		private List<object> DeserializeScores(string response)
 		{
 			var dict = Json.Deserialize(response) as Dictionary<string, object>;
-			object scoresh;
+			object scores;
 			List<object> list = new List<object>();
-			if (dict.TryGetValue ("data", out scoresh))
+			if (dict.TryGetValue ("data", out scores))
 			{
-				list = (List<object>)(scoresh);
+				list = (List<object>)scores;
 			}
 			return list;
 		}
