@@ -37,7 +37,7 @@ public class IAP_listener : MonoBehaviour {
 			Camera.main.transform.Find("wait").gameObject.SetActive(false);
 			Camera.main.transform.Find("buy_success").GetComponent<tween>().ActiveBeforePlayIn();
 			int temp_coin = Utils.getGameData().gold;
-			// The -1 passes the first value of setGameData; only gold changes here.
+			// The -1 leaves the level as it is; only gold changes here.
 			Utils.setGameData(-1, temp_coin + 1000);
 			Camera.main.transform.Find("shop_data").Find("my_coin").Find("coin").GetComponent<CoinCount>().UpdateCoin();
 			// Hint count is redrawn only when the in-game head UI with the maid is loaded.

@@ -34,8 +34,7 @@ namespace fbm
 		public static uint CompressData(ScoreData data)
 		{
 			uint retval = 0;
-			// Higher bits are dropped. Example: Star 3, Mode 1, Level 5 gives 0x0003C005 wait,
-			// gives 0x00034005.
+			// Higher bits are dropped. Example: Star 3, Mode 1, Level 5 gives 0x00034005.
 			retval |= (data._Star << 16) & 0xFFFF0000;
 			retval |= (data._LastMode << 14) & 0x0000C000;
 			// LastLevel keeps only 0-16383 and LastMode only 0-3.

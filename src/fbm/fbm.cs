@@ -860,7 +860,7 @@ namespace fbm
 				// The board is reloaded after 300 seconds, when nothing has been shown yet, or
 				// when the player has passed the friend above; otherwise the cached list is
 				// reused.
-				if(Time.time - timer > 300 || show_list.Count == 0 || ((next_score != -1 && game_save_score > next_score)))
+				if(Time.time - timer > 300 || show_list.Count == 0 || (next_score != -1 && game_save_score > next_score))
 				{
 					timer = Time.time;
 					FB.API("/app/scores?fields=score,user&limit=" + friend_max, HttpMethod.GET, new FacebookDelegate<IGraphResult>(this.callBackScore));
@@ -874,7 +874,7 @@ namespace fbm
 		
 		private void CallBackUpdateScore(IGraphResult result) 
 		{
-			if(Time.time - timer > 300 || show_list.Count == 0 || ((next_score != -1 && game_save_score > next_score)))
+			if(Time.time - timer > 300 || show_list.Count == 0 || (next_score != -1 && game_save_score > next_score))
 			{
 				timer = Time.time;
 				FB.API("/app/scores?fields=score,user&limit=" + friend_max, HttpMethod.GET, new FacebookDelegate<IGraphResult>(this.callBackScore));
